@@ -36,8 +36,8 @@ public class UI:MonoBehaviour
                 {
                     if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
                     {
-                        // The touch branch never writes button, x or y, so button keeps whatever
-                        // value it last had.
+                        // The touch branch records button as the mouse branch does, but never
+                        // writes x or y.
                         Ray ray = GUICam.ScreenPointToRay(new Vector3(touch.position.x, touch.position.y, -100));
                         RaycastHit hit;
                         // The return value is ignored; on a miss hit keeps its default with a null
@@ -45,6 +45,7 @@ public class UI:MonoBehaviour
                         Physics.Raycast(ray, out hit);
                         if (hit.collider != null)
                         {
+                            button = hit.collider.name;
                             // Click goes to 1 on the first frame a collider is under the pointer
                             // and stays there until the pointer is released.
                             if (Click == 0)
