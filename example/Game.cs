@@ -116,9 +116,9 @@ public static class Game
         Add("obstacle", 0, 120, 1);
         Add("Water", 0, 200, 5);
 
-        var player = Add("player", -30, 80, 1);
+        var player = Add("player", -30, 80);
         player.AddComponent<Renderer>();
-        var death = player.AddComponent<Death_player>();
+        var death = Add("player_trigger", -30, 80, 1).AddComponent<Death_player>();
         death.control = control;
         death.player = player;
     }
