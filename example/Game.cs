@@ -99,8 +99,8 @@ public static class Game
         police.migalka_red = Add("migalka_red", 10, 60);
         police.migalka_blue = Add("migalka_blue", 10, 60);
 
-        var next = Waypoint(Add("point_car", 20, 400, 2));
         var point = Waypoint(Add("point_car", 20, 200, 2));
+        var next = Waypoint(Add("point_car", 20, 400, 2));
         point.AddComponent<Point_car>().next = next;
         next.AddComponent<Point_car>();
         var arrow = Add("arrow", 0, 0).AddComponent<Pointer>();
