@@ -100,7 +100,7 @@ namespace UnityEngine
             return c;
         }
 
-        public static GameObject Find(string name) => Host.objects.FirstOrDefault(g => g.alive && g.activeSelf && g.name == name);
+        public static GameObject Find(string name) => Host.objects.FirstOrDefault(g => g.activeSelf && g.name == name);
     }
 
     /// <summary>No hierarchy: the local rotation is the rotation.</summary>
