@@ -3,7 +3,7 @@ using UnityEngine;
 public class Res_car_point : MonoBehaviour {
 
     public bool activ;
-    public int t;
+    public float t;
 
 	// Use this for initialization
 	void Start () {
@@ -28,8 +28,8 @@ public class Res_car_point : MonoBehaviour {
             }
             else
             {
-                // The cast truncates: at 60 fps each frame adds 1, since 1.67 becomes 1.
-                t = t + (int)(Time.deltaTime * 100);
+                // Hundredths of a second with their fractions, so that short frames still add up.
+                t = t + Time.deltaTime * 100;
             }
 
         }

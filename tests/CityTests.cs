@@ -57,12 +57,15 @@ public class CityTests
         var car = GameObject.Find("Car_player1");
         car.transform.position = point.transform.position;
         Play.Frames(200);
-        Assert.Equal((false, 1), (point.activ, point.t));
+        Assert.False(point.activ);
+        Assert.Equal(100f / 60, point.t, 3);
 
+        // Half speed: each frame is shorter than a hundredth of a second.
         car.transform.position = Vector3.zero;
-        Play.Frames(50);
-        Assert.Equal((false, 51), (point.activ, point.t));
-        Play.Frames(51);
+        Time.timeScale = 0.5f;
+        Play.Frames(110);
+        Assert.False(point.activ);
+        Play.Frames(12);
         Assert.True(point.activ);
     }
 
