@@ -24,8 +24,9 @@ public class Migalka : MonoBehaviour {
 	//blinking siren
     void Update()
     {
-        // Red at exactly 10 steps, blue at 20, then the count restarts, a 20-step cycle.
-        if (migalka_t == 10)
+        // Red from step 10, blue at 20, then the count restarts, a 20-step cycle; several steps may
+        // pass between two frames.
+        if (migalka_t >= 10 && migalka_t < 20)
         {
             migalka_red.SetActive(true);
             migalka_blue.SetActive(false);
