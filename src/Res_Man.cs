@@ -47,7 +47,7 @@ public class Res_Man : MonoBehaviour {
                     if (man[i] == 0)
                     {
                         // Integer Range excludes the maximum, so prefabs Ai1 to Ai7.
-                        int number = Mathf.RoundToInt(Random.Range(1, 8));
+                        int number = Random.Range(1, 8);
 
                         GameObject clone = (GameObject)Instantiate(Resources.Load("Man/Ai" + number, typeof(GameObject)));
                         clone.name = "ai_man";

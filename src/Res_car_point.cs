@@ -9,7 +9,7 @@ public class Res_car_point : MonoBehaviour {
 	void Start () {
 
         // Integer Range gives 0 to 49, staggering when each point first activates.
-        t = Mathf.RoundToInt(Random.Range(0, 50));
+        t = Random.Range(0, 50);
         activ = false;
 
 	}

@@ -85,7 +85,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Round(float f) => (float)Math.Round(f);
-        public static int RoundToInt(float f) => (int)Math.Round(f);
     }
 
     public static class Random
