@@ -35,8 +35,8 @@ public class Damage_car : MonoBehaviour
                 // the end menu is open.
                 if (!control.Replay && !control.Quit && !control.end_menu.activeSelf)
                 {
-                    var blood1 = (GameObject)Instantiate(Resources.Load("Explosion", typeof(GameObject)));
-                    blood1.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                    var explosion = (GameObject)Instantiate(Resources.Load("Explosion", typeof(GameObject)));
+                    explosion.transform.position = transform.position;
 
                     control.Pause = true;
                     Time.timeScale = 0;
@@ -57,8 +57,8 @@ public class Damage_car : MonoBehaviour
             // Water ends the run right away, without the health check in Update.
             health = 0;
 
-            var blood1 = (GameObject)Instantiate(Resources.Load("Explosion", typeof(GameObject)));
-            blood1.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            var explosion = (GameObject)Instantiate(Resources.Load("Explosion", typeof(GameObject)));
+            explosion.transform.position = transform.position;
 
 
             control.Pause = true;
