@@ -16,19 +16,19 @@ public class Death_man : MonoBehaviour
         //////////////////////////////////////////////////////////// Blood Man
         if (other.name == "Car_player1" || other.name == "collider")
         {
-            GameObject blood1;
+            GameObject blood;
             if (woman)
             {
-                blood1 = (GameObject)Instantiate(Resources.Load("Blood_woman", typeof(GameObject)));
+                blood = (GameObject)Instantiate(Resources.Load("Blood_woman", typeof(GameObject)));
             }
             else
             {
-                blood1 = (GameObject)Instantiate(Resources.Load("Blood_man", typeof(GameObject)));
+                blood = (GameObject)Instantiate(Resources.Load("Blood_man", typeof(GameObject)));
 
             }
 
             // Lifted 0.8 above this object's position.
-            blood1.transform.position = new Vector3(transform.position.x, transform.position.y + 0.8f, transform.position.z);
+            blood.transform.position = new Vector3(transform.position.x, transform.position.y + 0.8f, transform.position.z);
             ai_Man.res_Man.man[ai_Man.i] = 0;
             Destroy(man);
         }

@@ -14,8 +14,8 @@ public class Death_player : MonoBehaviour
         if (other.name == "Water" || other.name == "Car_player1")
         {
 
-            GameObject blood1 = (GameObject)Instantiate(Resources.Load("Blood_man", typeof(GameObject)));
-            blood1.transform.position = new Vector3(transform.position.x, transform.position.y + 0.8f, transform.position.z);
+            GameObject blood = (GameObject)Instantiate(Resources.Load("Blood_man", typeof(GameObject)));
+            blood.transform.position = new Vector3(transform.position.x, transform.position.y + 0.8f, transform.position.z);
             player.renderer.enabled = false;
 
 
