@@ -12,21 +12,19 @@ public class Screen1 : MonoBehaviour {
 	void Start () {
 
         //include music
-	    GameObject s = null;
-
         //search by name
-        s = GameObject.Find("Music_intro");
+        GameObject music = GameObject.Find("Music_intro");
 
         // Creates the music object only when none with this name exists, so no second copy plays.
-        if (s == null)
+        if (music == null)
         {
             //creates an object
-            s = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
+            music = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
 
-            s.transform.position = Vector3.zero;
+            music.transform.position = Vector3.zero;
 
             // Instantiate appends "(Clone)", and Find above needs the exact name.
-            s.name = "Music_intro";
+            music.name = "Music_intro";
         }
 	}
 
