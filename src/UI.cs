@@ -23,14 +23,14 @@ public class UI:MonoBehaviour
     }
 
     /// <summary>
-    /// Static pick state shared by all callers. u0 == 0 runs the press/release cycle; any other
+    /// Static pick state shared by all callers. mode 0 runs the press/release cycle; any other
     /// value only refreshes x and y from the mouse.
     /// </summary>
-    public static void ButtonPick(Camera GUICam, int u0)
+    public static void ButtonPick(Camera GUICam, int mode)
     {
         if (TouchPad)
         {
-            if (u0 == 0)
+            if (mode == 0)
             {
                 foreach (Touch touch in Input.touches)
                 {
@@ -81,7 +81,7 @@ public class UI:MonoBehaviour
         else
         {
 
-            if (u0 == 0)
+            if (mode == 0)
             {
                 if (Input.GetMouseButton(0))
                 {
@@ -121,11 +121,11 @@ public class UI:MonoBehaviour
             else
             {
                 // No collider check here, so on a miss x and y come from the default hit (0, 0).
-                Ray ray2 = GUICam.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -100));
-                RaycastHit hit2;
-                Physics.Raycast(ray2, out hit2);
-                x = hit2.point.x;
-                y = hit2.point.y;
+                Ray ray = GUICam.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -100));
+                RaycastHit hit;
+                Physics.Raycast(ray, out hit);
+                x = hit.point.x;
+                y = hit.point.y;
             }
 
 
