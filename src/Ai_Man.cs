@@ -5,7 +5,7 @@ public class Ai_Man : MonoBehaviour
 
     public Res_Man res_Man;
     public int i;
-    private CharacterController controller;   // CharacterController 
+    private CharacterController controller;
     private Animator animator;
     public float speedMove = 0.1f;
     private bool move;
@@ -20,9 +20,9 @@ public class Ai_Man : MonoBehaviour
         target = Vector3.zero;
         move = false;
 
-        animator = GetComponent<Animator>();        // Animator  
+        animator = GetComponent<Animator>();
 
-        controller = GetComponent<CharacterController>();     // CharacterController 
+        controller = GetComponent<CharacterController>();
 
         speedMove = Random.Range(0.02f, 0.05f);
 
